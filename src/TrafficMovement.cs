@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+/// <summary>
+/// Moves a NavMesh agent between random targets and halts it while it is near the Truck-tagged
+/// object.
+/// </summary>
+public class TrafficMovement : MonoBehaviour
+{
+    public GameObject truckObj;
+    public GameObject Source;
+    private float distance, newDistance, distance2;
+    private NavMeshAgent agent;
+    public Transform[] target;
+    bool setDest;
+    int j;
+    // Start is called before the first frame update
+    void Start()
+    {
+        agent = GetComponent<NavMeshAgent>();
+        // Int Random.Range excludes the upper bound, so j is always an index into target.
+        j = Random.Range(0, target.Length);
+        truckObj = GameObject.FindGameObjectWithTag("Truck");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        newDistance = Vector3.Distance(target[j].position, Source.transform.position);
+        
+        // The distance is measured from Source, not from this object. Within 3 units, a new random
+        // target is chosen, and it may be the same one.
+        if(newDistance <= 3.0f)
+        {
+            setDest = true;
+            SetNewDestination();
+        }
+        else
+        {
+            agent.SetDestination(target[j].transform.position);
+            agent.speed = 10.0f;
+        }
+        // This check runs after the one above, so within 20 units of the truck the stop overrides
+        // whatever destination was just set.
+        distance2 = newDistance = Vector3.Distance(this.transform.position, truckObj.transform.position);
+        if (distance2 <= 20.0f)
+        {
+            agent.Stop();
+        }
+        else
+        {
+            agent.SetDestination(target[j].transform.position);
+            agent.speed = 10.0f;
+        }
+    }
+    void SetNewDestination()
+    {
+        j = Random.Range(0, target.Length);
+    }
+}
