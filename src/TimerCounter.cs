@@ -38,7 +38,7 @@ public class TimerCounter : MonoBehaviour{
             // check makes the level fail fire once, not every frame.
             if(mytime<0.5 && check)
             {
-                CanvasScript.Instance.levelFail();
+                GamePlayGenericUIScript.Instance.LevelFailFunction();
                 check = false;
             }
         }

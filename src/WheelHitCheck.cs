@@ -91,6 +91,6 @@ public class WheelHitCheck : MonoBehaviour
     IEnumerator WaitGE(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        CanvasScript.Instance.levelComplete();
+        GamePlayGenericUIScript.Instance.LevelCompleteFunction();
     }
 }
