@@ -34,6 +34,8 @@ namespace UnityEngine
             Engine.Live().SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+
+        public static T[] FindObjectsOfType<T>() where T : Object => Engine.Live().SelectMany(g => g.components).OfType<T>().ToArray();
     }
 
     public class GameObject : Object
