@@ -12,7 +12,7 @@ public class ObjectiveScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		StartCoroutine(AnimateText(ObjectiveTextEng));
 	
 	}
 	

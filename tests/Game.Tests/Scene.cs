@@ -15,6 +15,13 @@ public abstract class Scene
         return go;
     }
 
+    protected static GameObject Hidden(string name = "Hidden", GameObject parent = null)
+    {
+        var go = Obj(name, parent: parent);
+        go.SetActive(false);
+        return go;
+    }
+
     protected static T Add<T>(GameObject go = null) where T : Component, new() => (go ?? Obj(typeof(T).Name)).AddComponent<T>();
 
     protected static T Script<T>(Action<T> fill = null, GameObject go = null) where T : Component, new()

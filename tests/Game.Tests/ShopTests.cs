@@ -11,13 +11,6 @@ public class ShopTests : Scene
 
     static GameObject Arrow(string tag) => Add<Button>(Obj(tag, tag)).gameObject;
 
-    static GameObject Hidden()
-    {
-        var go = Obj();
-        go.SetActive(false);
-        return go;
-    }
-
     [Fact]
     public void ItemShopBrowsesPricesBuysAndSelects()
     {
