@@ -81,7 +81,10 @@ namespace UnityEngine
         public T GetComponentInParent<T>()
         {
             for (var t = transform; t; t = t.parent)
-                foreach (var c in t.gameObject.components.OfType<T>()) return c;
+            {
+                var found = t.gameObject.GetComponent<T>();
+                if (found != null) return found;
+            }
             return default;
         }
 
@@ -305,8 +308,9 @@ namespace UnityEngine
             down.UnionWith(pressed);
             pressed.Clear();
             var all = objects.SelectMany(g => g.components).OfType<Behaviour>().ToList();
-            foreach (var b in all.Where(b => b.live && !b.started).ToList())
+            foreach (var b in all)
             {
+                if (!b.live || b.started) continue;
                 b.started = true;
                 Call(b, "Start");
             }
