@@ -272,6 +272,7 @@ public class CarSelectionScript : MonoBehaviour
             BuyBtn.tag = "Bought";
             BuyBtn.SetActive(false);
             PriceBox.SetActive(false);
+            CarPrice();
         }
     }
 

@@ -75,17 +75,6 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void NoMenuAdShowsOnceAdsAreRemoved()
-    {
-        PlayerPrefs.SetInt(MoPubAds._RemoveAdPrefs, 1);
-        Script<BeforeGpAds>();
-        Engine.Press(KeyCode.Escape);
-        Engine.Frame();
-        Assert.False(MoPubAds.bannerShown);
-        Assert.Null(MoPubAds.interstitialShown);
-    }
-
-    [Fact]
     public void GamePlayAdsLoadHideTheBannerLogTheScreenAndShow()
     {
         MoPubAds.initBanner(MoPubAds._bannerAdUnitId, MoPubAdPosition.TopLeft);

@@ -56,6 +56,7 @@ public class ShopTests : Scene
     {
         PlayerPrefs.SetInt("LockedC0", 1);
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, 5500);
+        ConstantClass.CarSelected = 3;
         var cars = Row(7);
         foreach (var car in cars.Skip(1)) car.SetActive(false);
         var bars = Enumerable.Range(0, 3).Select(i => Add<Image>()).ToArray();
@@ -71,6 +72,7 @@ public class ShopTests : Scene
         float[] Fills() => bars.Select(b => b.fillAmount).ToArray();
         Engine.Frame();
         Assert.Equal(Table(1), Fills());
+        Assert.Equal(0, ConstantClass.CarSelected);
         shop.CarsSelectionButtonHandler(shop.down.GetComponent<Button>());
         Engine.Frame();
         Assert.True(shop.ClickSound.isPlaying);
@@ -82,6 +84,7 @@ public class ShopTests : Scene
         Engine.Frame();
         Assert.Equal((500, 1), (PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs), PlayerPrefs.GetInt("LockedC1")));
         Assert.True(shop.NextButton.activeSelf);
+        Assert.Equal(1, ConstantClass.CarSelected);
         shop.Left();
         Assert.Equal(0, ConstantClass.CarSelected);
         shop.Right();
