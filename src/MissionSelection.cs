@@ -58,6 +58,7 @@ public class MissionSelection : MonoBehaviour
             if (i == levelImage)
             {
                 Images[i].SetActive(true);
+                ConstantClass.LevelNumber = i + 1;
             }
             else
             {

@@ -82,25 +82,27 @@ public class GamePlayTests : Scene
     [Fact]
     public void LevelCompleteShowsSuccessUnlocksTheNextLevelOnceAndFreezesAfterTheDelay()
     {
-        (ConstantClass.gameMode, ConstantClass.LevelNumber, ConstantClass.isLevelCompleted) = (0, 3, false);
-        PlayerPrefs.SetInt(ConstantClass.Level_Last_Unlock, 3);
+        ConstantClass.isLevelCompleted = false;
+        PlayerPrefs.SetInt(ConstantClass.Level_Last_Unlock, 2);
+        var selection = Add<MissionSelection>(Hidden());
+        selection.Images = new[] { Obj(), Obj() };
+        selection.LevelImagsOn(1);
         var ui = Ui();
         ui.GamePlayMusic.Play();
         ui.LevelCompleteFunction();
         Assert.True(ui.SuccessPanel.activeSelf && ui.LevelCompleteMusic.isPlaying && ConstantClass.isLevelCompleted);
         Assert.False(ui.GamePlayMusic.isPlaying);
         Assert.Equal(MoPubAds._interstitialOnGpEndId, MoPubAds.interstitialShown);
-        Assert.Equal(4, PlayerPrefs.GetInt(ConstantClass.Level_Last_Unlock));
+        Assert.Equal(3, PlayerPrefs.GetInt(ConstantClass.Level_Last_Unlock));
         ui.LevelCompleteFunction();
-        (ConstantClass.gameMode, ConstantClass.LevelNumber) = (1, 4);
+        (ConstantClass.gameMode, ConstantClass.LevelNumber) = (1, 3);
         ui.CoRoutineTimeDelayForSuccess = 1;
         ui.LevelCompleteFunctionWithDelay();
-        Assert.Equal(4, PlayerPrefs.GetInt(ConstantClass.Level_Last_Unlock));
+        Assert.Equal(3, PlayerPrefs.GetInt(ConstantClass.Level_Last_Unlock));
         Engine.Run(0.9f);
         Assert.Equal(1, Time.timeScale);
         Engine.Run(0.2f);
         Assert.Equal(0, Time.timeScale);
-        (ConstantClass.gameMode, ConstantClass.LevelNumber) = (0, 1);
     }
 
     [Fact]

@@ -6,7 +6,11 @@ using UnityEngine;
 /// <summary>Builds objects as a scene load does: inactive, fields filled, then activated.</summary>
 public abstract class Scene
 {
-    protected Scene() => Engine.Reset();
+    protected Scene()
+    {
+        Engine.Reset();
+        (ConstantClass.gameMode, ConstantClass.LevelNumber) = (0, 1);
+    }
 
     protected static GameObject Obj(string name = "Object", string tag = "Untagged", GameObject parent = null)
     {
