@@ -49,6 +49,7 @@ public class TrafficMovement : MonoBehaviour
         }
         else
         {
+            agent.isStopped = false;
             agent.SetDestination(target[j].transform.position);
             agent.speed = 10.0f;
         }

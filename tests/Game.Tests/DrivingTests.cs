@@ -42,6 +42,9 @@ public class DrivingTests : Scene
         truck.transform.position = car.transform.position + new Vector3(0, 0, 15);
         Engine.Frame();
         Assert.True(agent.isStopped);
+        truck.transform.position = new Vector3(0, 0, 1000);
+        Engine.Frame();
+        Assert.False(agent.isStopped);
     }
 
     [Fact]
