@@ -25,8 +25,8 @@ public class CollectableTrigger : MonoBehaviour
         if (C.gameObject.tag == "Coin")
         {
             PointsPopUp.Instance.Coin(10);
-            // The field keeps only the latest object of each kind. The respawn coroutine
-            // re-enables whatever the field holds when it finishes.
+            // The field keeps only the latest object of each kind; each respawn coroutine keeps
+            // the object it was started for.
             Coin = C.gameObject;
             Coin.SetActive(false);
             // Health is capped at 100. For example, 95 + 10 gives 100 and 60 + 10 gives 70.
@@ -56,20 +56,23 @@ public class CollectableTrigger : MonoBehaviour
     }
     IEnumerator WaitCoin(float waitTime)
     {
+        GameObject coin = Coin;
         yield return new WaitForSeconds(waitTime);
         Debug.Log("Coin Generated");
-        Coin.SetActive(true);
+        coin.SetActive(true);
     }
     IEnumerator WaitBar(float waitTime)
     {
+        GameObject bar = Bar;
         yield return new WaitForSeconds(waitTime);
         Debug.Log("Bar Generated");
-        Bar.SetActive(true);
+        bar.SetActive(true);
     }
     IEnumerator WaitDollar(float waitTime)
     {
+        GameObject dollar = Dollar;
         yield return new WaitForSeconds(waitTime);
         Debug.Log("Dollar Generated");
-        Dollar.SetActive(true);
+        dollar.SetActive(true);
     }
 }

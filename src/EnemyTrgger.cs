@@ -24,7 +24,7 @@ public class EnemyTrgger : MonoBehaviour
     {
         if (C.gameObject.tag == "Enemy")
         {
-            // Later coroutines act on whichever enemy this field holds when they run.
+            // The field keeps only the latest enemy; the coroutines keep the one they were started for.
             Enemy = C.gameObject;
             bx = C.gameObject.GetComponent<BoxCollider>();
             // Disabling the box collider keeps the same enemy from triggering again while it dies.
@@ -39,26 +39,28 @@ public class EnemyTrgger : MonoBehaviour
     }
     IEnumerator Wait(float waitTime)
     {
+        GameObject enemy = Enemy;
         yield return new WaitForSeconds(waitTime);
         character.SetBool("autopunching", false);
         bx.enabled = false;
         PointsPopUp.Instance.Enemy(20);
         // Adds 20 health, capped at 100.
         PlayerHealth.Instance.startingHealth = PlayerHealth.Instance.startingHealth + 20 >= 100? 100 : PlayerHealth.Instance.startingHealth + 20;
-        StartCoroutine(Wait2(2.0f));
+        StartCoroutine(Wait2(2.0f, enemy));
     }
-    IEnumerator Wait2(float waitTime)
+    IEnumerator Wait2(float waitTime, GameObject enemy)
     {
         yield return new WaitForSeconds(waitTime);
-        Enemy.SetActive(false);
-        StartCoroutine(Wait3(10.0f));
+        enemy.SetActive(false);
+        StartCoroutine(Wait3(10.0f, enemy));
     }
 
-    IEnumerator Wait3(float waitTime)
+    IEnumerator Wait3(float waitTime, GameObject enemy)
     {
         
         yield return new WaitForSeconds(waitTime);
-        Enemy.SetActive(true);
+        enemy.SetActive(true);
+        enemy.GetComponent<BoxCollider>().enabled = true;
 
     }
 }

@@ -161,15 +161,14 @@ public class GamePlayTests : Scene
         var popUps = PopUps();
         var health = Health(95);
         var player = Script<CollectableTrigger>();
-        var pickups = new[] { "Coin", "Dollar", "Bar" }.Select(tag => Add<BoxCollider>(Obj(tag, tag))).ToArray();
+        var pickups = new[] { "Coin", "Coin", "Dollar", "Bar" }.Select(tag => Add<BoxCollider>(Obj(tag, tag))).ToArray();
         Engine.Frame();
         player.SendMessage("OnTriggerExit", pickups[0]);
         Assert.Equal((10, 100), (Saved, health.startingHealth));
-        health.startingHealth = 20;
-        player.SendMessage("OnTriggerExit", pickups[1]);
-        player.SendMessage("OnTriggerExit", pickups[2]);
-        Assert.Equal((80, 90), (Saved, health.startingHealth));
-        Assert.Equal(new[] { "Coin(Clone)", "Dollar(Clone)", "Bar(Clone)" }, PopUpNames(popUps));
+        health.startingHealth = 10;
+        foreach (var pickup in pickups.Skip(1)) player.SendMessage("OnTriggerExit", pickup);
+        Assert.Equal((90, 90), (Saved, health.startingHealth));
+        Assert.Equal(new[] { "Coin(Clone)", "Coin(Clone)", "Dollar(Clone)", "Bar(Clone)" }, PopUpNames(popUps));
         Assert.DoesNotContain(pickups, p => p.gameObject.activeSelf);
         Engine.Run(0.9f);
         Assert.DoesNotContain(pickups, p => p.gameObject.activeSelf);
@@ -191,10 +190,15 @@ public class GamePlayTests : Scene
         Engine.Run(0.65f);
         Assert.False(fighter.character.GetBool("autopunching"));
         Assert.Equal((20, 70), (Saved, health.startingHealth));
+        var second = Obj("Enemy", "Enemy");
+        Add<Animation>(second);
+        fighter.SendMessage("OnTriggerEnter", Add<BoxCollider>(second));
         Engine.Run(2);
         Assert.False(enemy.activeSelf);
+        Assert.True(second.activeSelf);
         Engine.Run(10);
-        Assert.True(enemy.activeSelf);
+        Assert.True(enemy.activeSelf && box.enabled);
+        Assert.False(second.activeSelf);
     }
 
     [Fact]
