@@ -277,8 +277,7 @@ public class CarSelectionScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Cars 5 and 6 reuse the fill tables of cars 3 and 4; SpecsImagesFillAmount6 and 7 are never
-    /// read here.
+    /// Car n reads SpecsImagesFillAmount(n + 1).
     /// </summary>
     public void CarSpecs()
     {
@@ -314,15 +313,15 @@ public class CarSelectionScript : MonoBehaviour
         }
         if (carNumber == 5)
         {
-            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[0];
-            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[1];
-            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[2];
+            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[0];
+            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[1];
+            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[2];
         }
         if (carNumber == 6)
         {
-            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[0];
-            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[1];
-            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[2];
+            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[0];
+            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[1];
+            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[2];
         }
     }
 

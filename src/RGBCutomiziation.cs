@@ -21,9 +21,8 @@ public class RGBCutomiziation : MonoBehaviour
     // Update is called once per frame       
     void Update()
     {
-        // Blue slider fills the green channel and green slider the blue; each slider should stay
-        // within 0 to 1.
-        color = new Color(rSliderValue.value, bSliderValue.value, gSliderValue.value, 1f);
+        // Each slider fills its own channel and should stay within 0 to 1.
+        color = new Color(rSliderValue.value, gSliderValue.value, bSliderValue.value, 1f);
         mat.color = color;
         // The shader is looked up by name every frame; the specular and reflect colours follow the
         // same tint.

@@ -21,8 +21,8 @@ public class userplayerhealth : MonoBehaviour
         print("Tag " + other.gameObject.tag + "    " + other.gameObject.name);
 
         // Layers 9 and 10 and the Enemy and Player tags cost no heart. Any other collision hides
-        // one icon.
-        if(other.gameObject.layer != 10 && other.gameObject.tag != "Enemy" && other.gameObject.tag != "Player" && other.gameObject.layer != 9)
+        // one icon while one is left.
+        if(heart >= 0 && other.gameObject.layer != 10 && other.gameObject.tag != "Enemy" && other.gameObject.tag != "Player" && other.gameObject.layer != 9)
         {
             health[heart].SetActive(false);
             heart--;

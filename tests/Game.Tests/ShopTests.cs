@@ -67,7 +67,7 @@ public class ShopTests : Scene
                 (cars, 7, Obj(), Add<Text>(), Obj(), Arrow("Buy"), Arrow("Left"), Arrow("Right"), Hidden(), Add<AudioSource>());
             s.SpecsImages = bars.Select(b => b.gameObject).ToArray();
             (s.SpecsImagesFillAmount1, s.SpecsImagesFillAmount2, s.SpecsImagesFillAmount3) = (Table(1), Table(2), Table(3));
-            (s.SpecsImagesFillAmount4, s.SpecsImagesFillAmount5) = (Table(4), Table(5));
+            (s.SpecsImagesFillAmount4, s.SpecsImagesFillAmount5, s.SpecsImagesFillAmount6, s.SpecsImagesFillAmount7) = (Table(4), Table(5), Table(6), Table(7));
         });
         float[] Fills() => bars.Select(b => b.fillAmount).ToArray();
         Engine.Frame();
@@ -94,7 +94,7 @@ public class ShopTests : Scene
         shop.CarsSelectionButtonHandler(shop.BuyBtn.GetComponent<Button>());
         Assert.True(shop.Store.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("LockedC2"));
-        foreach (var table in new[] { 4, 5, 4, 5 })
+        foreach (var table in new[] { 4, 5, 6, 7 })
         {
             shop.Right();
             Assert.Equal(Table(table), Fills());
@@ -180,7 +180,7 @@ public class ShopTests : Scene
         (sliders[0].value, sliders[1].value, sliders[2].value) = (0.1f, 0.2f, 0.3f);
         Script<RGBCutomiziation>(r => (r.rSliderValue, r.bSliderValue, r.gSliderValue, r.mat) = (sliders[0], sliders[1], sliders[2], material));
         Engine.Frame();
-        var painted = new Color(0.1f, 0.2f, 0.3f, 1f);
+        var painted = new Color(0.1f, 0.3f, 0.2f, 1f);
         Assert.Equal(new[] { painted, painted, painted }, new[] { material.color, material.GetColor("_SpecColor"), material.GetColor("_ReflectColor") });
         Assert.Equal("Reflective/Bumped Specular", material.shader.name);
         sliders[0].value = 0.5f;
