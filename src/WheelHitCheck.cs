@@ -21,7 +21,7 @@ public class WheelHitCheck : MonoBehaviour
     {
         // Collects every WheelCollider below this object and replaces any array set in the
         // Inspector.
-        GetWheelCOllidersInHerericy();
+        GetWheelCollidersInHierarchy();
     }
 
     // Update is called once per frame
@@ -80,7 +80,7 @@ public class WheelHitCheck : MonoBehaviour
         return wheelHit;
     }
 
-    void GetWheelCOllidersInHerericy()
+    void GetWheelCollidersInHierarchy()
     {
         wheelsColliders = transform.GetComponentsInChildren<WheelCollider>();
     }
