@@ -42,13 +42,13 @@ public class EndlessRoad : MonoBehaviour {
         {
             // Spawned at the prefab's own stored position and rotation, not at this object's
             // position.
-            GameObject NewTrack = (GameObject)Instantiate(Tile, Tile.transform.position, Tile.transform.rotation);
+            Instantiate(Tile, Tile.transform.position, Tile.transform.rotation);
 
         }
 
         if (Rand == 2)
         {
-            GameObject NewTrack = (GameObject)Instantiate(Tile1, Tile1.transform.position, Tile1.transform.rotation);
+            Instantiate(Tile1, Tile1.transform.position, Tile1.transform.rotation);
 
         }
     }

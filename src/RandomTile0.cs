@@ -19,9 +19,6 @@ public class RandomTile0 : MonoBehaviour {
 
     void OnTriggerExit(Collider C)
     {
-        Vector3 target_dir = C.transform.position - transform.position;
-        Vector3 forward = transform.TransformDirection(Vector3.forward);
-
         if (C.gameObject.tag == "Player")
         {
             Debug.Log(C.gameObject.name);

@@ -17,9 +17,6 @@ public class RandomTile1 : MonoBehaviour {
     }
     void OnTriggerExit(Collider C)
     {
-        Vector3 target_dir = C.transform.position - transform.position;
-        Vector3 forward = transform.TransformDirection(Vector3.forward);
-
         if (C.gameObject.tag == "Player")
         {            
             // Facing with the tile moves Tile0 +2100; facing against it moves it -2100.

@@ -17,9 +17,6 @@ public class RandomTile2 : MonoBehaviour {
     }
     void OnTriggerExit(Collider C)
     {
-        Vector3 target_dir = C.transform.position - transform.position;
-        Vector3 forward = transform.TransformDirection(Vector3.forward);
-
         if (C.gameObject.tag == "Player")
         {
            // Both facing branches move Tile1 +2100 along its own z; a sideways car moves nothing.

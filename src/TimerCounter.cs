@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class TimerCounter : MonoBehaviour{
-     float TimerForMinutes;
-     float TimerForSeconds;
     public Text TimerMinutesText;
     /// <summary>
     /// Countdown in seconds; 1000 shows as 16:40.
@@ -29,10 +27,7 @@ public class TimerCounter : MonoBehaviour{
             float seconds = Mathf.Floor(mytime % 60);//Use the euclidean division for the seconds.
 
 
-            TimerForMinutes = minutes;
-            TimerForSeconds = seconds;
-
-            TimerMinutesText.text = TimerForMinutes.ToString("00") + ":" + TimerForSeconds.ToString("00");
+            TimerMinutesText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
         }else
         {
             // check makes the level fail fire once, not every frame.

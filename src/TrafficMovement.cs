@@ -42,7 +42,7 @@ public class TrafficMovement : MonoBehaviour
         }
         // This check runs after the one above, so within 20 units of the truck the stop overrides
         // whatever destination was just set.
-        distance2 = newDistance = Vector3.Distance(this.transform.position, truckObj.transform.position);
+        distance2 = Vector3.Distance(this.transform.position, truckObj.transform.position);
         if (distance2 <= 20.0f)
         {
             agent.Stop();
