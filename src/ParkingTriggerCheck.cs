@@ -11,7 +11,7 @@ public class ParkingTriggerCheck : MonoBehaviour
     public Sprite AfterSuccessSprite;
     public GameObject ParkingBar;
 
-    public Color aColor = new Vector4(1F, 1F, 1F, 1F);
+    public Color aColor = Color.white;
     public Color aColorObj;
     // Use this for initialization
     void Start()

@@ -8,7 +8,7 @@ public class QuadTriggerCheck : MonoBehaviour {
     public GameObject NextPoint;
     public Sprite SuccessSprite;
     public Sprite AfterSuccessSprite;
-    public Color aColor = new Vector4(1F, 1F, 1F, 1F);
+    public Color aColor = Color.white;
     public Color aColorObj;
     // Use this for initialization
     void Start()

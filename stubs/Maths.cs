@@ -1,5 +1,5 @@
-// Stand-in for Unity's maths types (namespace UnityEngine): Vector3, Vector4, Quaternion, Color,
-// Mathf and Random, with only the members that the game's scripts and the host call. Rotations
+// Stand-in for Unity's maths types (namespace UnityEngine): Vector3, Quaternion, Color, Mathf
+// and Random, with only the members that the game's scripts and the host call. Rotations
 // follow Unity's conventions: degrees, left-handed axes, Euler angles applied z, then x, then y.
 using System;
 
@@ -30,19 +30,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator *(float d, Vector3 a) => a * d;
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
-    }
-
-    public struct Vector4
-    {
-        public float x, y, z, w;
-
-        public Vector4(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
     }
 
     public struct Quaternion
@@ -115,7 +102,6 @@ namespace UnityEngine
 
         public static Color red => new Color(1, 0, 0);
         public static Color white => new Color(1, 1, 1);
-        public static implicit operator Color(Vector4 v) => new Color(v.x, v.y, v.z, v.w);
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
