@@ -34,10 +34,10 @@ public class EnemyTrgger : MonoBehaviour
             anim.Play("Dead");
             // The reward comes 0.6 s after the punch, the enemy is hidden 2 s after that, and it
             // reappears 10 s after that, about 12.6 s in all.
-            StartCoroutine(Wait(0.6f));
+            StartCoroutine(WaitReward(0.6f));
         }
     }
-    IEnumerator Wait(float waitTime)
+    IEnumerator WaitReward(float waitTime)
     {
         GameObject enemy = Enemy;
         yield return new WaitForSeconds(waitTime);
@@ -46,16 +46,16 @@ public class EnemyTrgger : MonoBehaviour
         PointsPopUp.Instance.Enemy(20);
         // Adds 20 health, capped at 100.
         PlayerHealth.Instance.startingHealth = PlayerHealth.Instance.startingHealth + 20 >= 100? 100 : PlayerHealth.Instance.startingHealth + 20;
-        StartCoroutine(Wait2(2.0f, enemy));
+        StartCoroutine(WaitHide(2.0f, enemy));
     }
-    IEnumerator Wait2(float waitTime, GameObject enemy)
+    IEnumerator WaitHide(float waitTime, GameObject enemy)
     {
         yield return new WaitForSeconds(waitTime);
         enemy.SetActive(false);
-        StartCoroutine(Wait3(10.0f, enemy));
+        StartCoroutine(WaitRespawn(10.0f, enemy));
     }
 
-    IEnumerator Wait3(float waitTime, GameObject enemy)
+    IEnumerator WaitRespawn(float waitTime, GameObject enemy)
     {
         
         yield return new WaitForSeconds(waitTime);

@@ -48,10 +48,10 @@ public class PointsPopUp : MonoBehaviour
     /// </summary>
     public void Busted()
     {
-        GameObject LevelInstPrefab = Instantiate(BustedPrefab);
+        GameObject popUp = Instantiate(BustedPrefab);
         // Passing false keeps the prefab's local layout so it sits inside the UI panel.
-        LevelInstPrefab.transform.SetParent(PointsPanel.transform, false);
-        Destroy(LevelInstPrefab.gameObject, 4f);
+        popUp.transform.SetParent(PointsPanel.transform, false);
+        Destroy(popUp, 4f);
     }
     /// <summary>
     /// Each reward popup lives 9 seconds; the value is added to the saved points and written to
@@ -59,9 +59,9 @@ public class PointsPopUp : MonoBehaviour
     /// </summary>
     public void Enemy(int incrementValue)
     {
-        GameObject LevelInstPrefab = Instantiate(EnemyPointsPrefab);
-        LevelInstPrefab.transform.SetParent(PointsPanel.transform, false);
-        Destroy(LevelInstPrefab.gameObject, 9f);
+        GameObject popUp = Instantiate(EnemyPointsPrefab);
+        popUp.transform.SetParent(PointsPanel.transform, false);
+        Destroy(popUp, 9f);
         // Int addition can wrap past int.MaxValue, which a saved balance of 100000000 brings
         // closer.
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs) + incrementValue);
@@ -70,27 +70,27 @@ public class PointsPopUp : MonoBehaviour
     }
     public void Coin(int incrementValue)
     {
-        GameObject LevelInstPrefab = Instantiate(CoinPointsPrefab);
-        LevelInstPrefab.transform.SetParent(PointsPanel.transform, false);
-        Destroy(LevelInstPrefab.gameObject, 9f);
+        GameObject popUp = Instantiate(CoinPointsPrefab);
+        popUp.transform.SetParent(PointsPanel.transform, false);
+        Destroy(popUp, 9f);
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs) + incrementValue);
         PlayerPrefs.Save();
         PointsCollectionSound.Play();
     }
     public void Bar(int incrementValue)
     {
-        GameObject LevelInstPrefab = Instantiate(BarPointsPrefab);
-        LevelInstPrefab.transform.SetParent(PointsPanel.transform, false);
-        Destroy(LevelInstPrefab.gameObject, 9f);
+        GameObject popUp = Instantiate(BarPointsPrefab);
+        popUp.transform.SetParent(PointsPanel.transform, false);
+        Destroy(popUp, 9f);
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs) + incrementValue);
         PlayerPrefs.Save();
         PointsCollectionSound.Play();
     }
     public void Dollar(int incrementValue)
     {
-        GameObject LevelInstPrefab = Instantiate(DollarPointsPrefab);
-        LevelInstPrefab.transform.SetParent(PointsPanel.transform, false);
-        Destroy(LevelInstPrefab.gameObject, 9f);
+        GameObject popUp = Instantiate(DollarPointsPrefab);
+        popUp.transform.SetParent(PointsPanel.transform, false);
+        Destroy(popUp, 9f);
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs) + incrementValue);
         PlayerPrefs.Save();
         PointsCollectionSound.Play();

@@ -9,24 +9,24 @@ public class TrafficMovement : MonoBehaviour
 {
     public GameObject truckObj;
     public GameObject Source;
-    private float distance, newDistance, distance2;
+    private float distance, newDistance, truckDistance;
     private NavMeshAgent agent;
     public Transform[] target;
     bool setDest;
-    int j;
+    int targetIndex;
     // Start is called before the first frame update
     void Start()
     {
         agent = GetComponent<NavMeshAgent>();
-        // Int Random.Range excludes the upper bound, so j is always an index into target.
-        j = Random.Range(0, target.Length);
+        // Int Random.Range excludes the upper bound, so targetIndex is always an index into target.
+        targetIndex = Random.Range(0, target.Length);
         truckObj = GameObject.FindGameObjectWithTag("Truck");
     }
 
     // Update is called once per frame
     void Update()
     {
-        newDistance = Vector3.Distance(target[j].position, Source.transform.position);
+        newDistance = Vector3.Distance(target[targetIndex].position, Source.transform.position);
         
         // The distance is measured from Source, not from this object. Within 3 units, a new random
         // target is chosen, and it may be the same one.
@@ -37,25 +37,25 @@ public class TrafficMovement : MonoBehaviour
         }
         else
         {
-            agent.SetDestination(target[j].transform.position);
+            agent.SetDestination(target[targetIndex].transform.position);
             agent.speed = 10.0f;
         }
         // This check runs after the one above, so within 20 units of the truck the stop overrides
         // whatever destination was just set.
-        distance2 = Vector3.Distance(this.transform.position, truckObj.transform.position);
-        if (distance2 <= 20.0f)
+        truckDistance = Vector3.Distance(this.transform.position, truckObj.transform.position);
+        if (truckDistance <= 20.0f)
         {
             agent.Stop();
         }
         else
         {
             agent.isStopped = false;
-            agent.SetDestination(target[j].transform.position);
+            agent.SetDestination(target[targetIndex].transform.position);
             agent.speed = 10.0f;
         }
     }
     void SetNewDestination()
     {
-        j = Random.Range(0, target.Length);
+        targetIndex = Random.Range(0, target.Length);
     }
 }
