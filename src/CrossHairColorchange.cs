@@ -28,7 +28,7 @@ public class CrossHairColorchange : MonoBehaviour {
 		if (Physics.Raycast(transform.position, fwd, out hit, 500))
 		{
 
-			if (hit.collider.gameObject.tag == "Flesh" || hit.collider.gameObject.tag == "Civilians" || hit.collider.gameObject.tag == "Flesh")
+			if (hit.collider.gameObject.tag == "Flesh" || hit.collider.gameObject.tag == "Civilians")
 			{
 
 				Crosshair.GetComponent<Image>().color = Color.red;
