@@ -27,6 +27,14 @@ public class GamePlayTests : Scene
 
     static int Saved => PlayerPrefs.GetInt(ConstantClass.PointsPlayerPrefs);
 
+    static void TimeFreezesAfterASecond()
+    {
+        Engine.Run(0.9f);
+        Assert.Equal(1, Time.timeScale);
+        Engine.Run(0.2f);
+        Assert.Equal(0, Time.timeScale);
+    }
+
     [Fact]
     public void PauseFreezesTimeAndResumeUndoesIt()
     {
@@ -99,10 +107,7 @@ public class GamePlayTests : Scene
         ui.CoRoutineTimeDelayForSuccess = 1;
         ui.LevelCompleteFunctionWithDelay();
         Assert.Equal(3, PlayerPrefs.GetInt(ConstantClass.Level_Last_Unlock));
-        Engine.Run(0.9f);
-        Assert.Equal(1, Time.timeScale);
-        Engine.Run(0.2f);
-        Assert.Equal(0, Time.timeScale);
+        TimeFreezesAfterASecond();
     }
 
     [Fact]
@@ -120,10 +125,7 @@ public class GamePlayTests : Scene
         {
             Time.timeScale = 1;
             fail();
-            Engine.Run(0.9f);
-            Assert.Equal(1, Time.timeScale);
-            Engine.Run(0.2f);
-            Assert.Equal(0, Time.timeScale);
+            TimeFreezesAfterASecond();
         }
     }
 

@@ -27,8 +27,7 @@ public class LoaderAndTimerTests : Scene
     public void TimerCountsDownAndFailsTheLevelOnce()
     {
         ConstantClass.isLevelFailed = false;
-        var panel = Obj("FailPanel");
-        panel.SetActive(false);
+        var panel = Hidden("FailPanel");
         Script<GamePlayGenericUIScript>(s => (s.FailPanel, s.gp) = (panel, Add<GooglePlugin>().gameObject));
         var text = Add<Text>();
         Script<TimerCounter>(t => (t.TimerMinutesText, t.mytime) = (text, 125.7f));

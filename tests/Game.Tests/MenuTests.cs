@@ -11,8 +11,7 @@ public class MenuTests : Scene
     public void MainMenuSignsInOnceAndOpensAndClosesTheExitPanel()
     {
         MainMenuScript.firstTime = true;
-        var exit = Obj("ExitPanel");
-        exit.SetActive(false);
+        var exit = Hidden("ExitPanel");
         var menu = Menu(exit);
         menu.MainMenuMusic.Play();
         Engine.Run(0.1f);
